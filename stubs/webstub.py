@@ -3,7 +3,8 @@
 (drive.google.com) and the review sites. It is a small HTTP proxy on 127.0.0.1:
 http requests come by absolute URI, https through CONNECT, where TLS ends with a
 self-signed certificate for the hosts below (made at start with openssl as
-stubs/cert.pem; trust it with cert-sync). Any other host or page answers 404.
+stubs/cert.pem, under a name of its own; trust it with cert-sync). Any other host
+or page answers 404.
 
     python3 stubs/webstub.py PORT
 """
@@ -11,6 +12,7 @@ import os
 import ssl
 import subprocess
 import sys
+import time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, urlsplit
 
@@ -41,7 +43,7 @@ def make_context():
     if not os.path.exists(cert):
         names = ",".join("DNS:" + h for h in HOSTS)
         subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650",
-                        "-keyout", key, "-out", cert, "-subj", "/CN=RakuRev stand-in",
+                        "-keyout", key, "-out", cert, "-subj", "/CN=RakuRev stand-in %d" % time.time(),
                         "-addext", "subjectAltName=" + names,
                         "-addext", "basicConstraints=critical,CA:TRUE"], check=True, capture_output=True)
     context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
