@@ -118,6 +118,7 @@ namespace RakuRev
             // 
             // startDateTimePicker
             // 
+            this.startDateTimePicker.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.startDateTimePicker.Location = new System.Drawing.Point(36, 120);
             this.startDateTimePicker.Name = "startDateTimePicker";
             this.startDateTimePicker.Size = new System.Drawing.Size(130, 19);
@@ -134,6 +135,7 @@ namespace RakuRev
             // 
             // endDateTimePicker
             // 
+            this.endDateTimePicker.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.endDateTimePicker.Location = new System.Drawing.Point(196, 120);
             this.endDateTimePicker.Name = "endDateTimePicker";
             this.endDateTimePicker.Size = new System.Drawing.Size(130, 19);
