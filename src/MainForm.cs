@@ -382,6 +382,9 @@ namespace RakuRev
             if (rtn)
             {
                 bindingSource1.DataSource = dt;
+                // Mono's grid builds its columns only when its own DataSource is set.
+                dataGridView1.DataSource = null;
+                dataGridView1.DataSource = bindingSource1;
                 dataGridView1.Select();
                 // Row headers are numbered from 1, and the numbering is redone after sorting.
                 for (int ii = 0; ii < dataGridView1.Rows.Count; ii++)

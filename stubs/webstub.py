@@ -1,33 +1,123 @@
 #!/usr/bin/env python3
 """Stand-in for the outside web that the program reads: the pattern-file host
-(drive.google.com) and the review sites. It is a small HTTP proxy on 127.0.0.1:
+(drive.google.com) and the review sites (review.rakuten.co.jp, item.rakuten.co.jp), whose
+pages it builds from sites.json, a review's date kept there as days before today. It is a small HTTP proxy on 127.0.0.1:
 http requests come by absolute URI, https through CONNECT, where TLS ends with a
-self-signed certificate for the hosts below (made at start with openssl as
+self-signed certificate for the hosts below (made anew at each start with openssl as
 stubs/cert.pem, under a name of its own; trust it with cert-sync). Any other host
 or page answers 404.
 
     python3 stubs/webstub.py PORT
 """
+import json
 import os
+import re
 import ssl
 import subprocess
 import sys
 import time
+from datetime import date, timedelta
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, urlsplit
 
 HERE = os.path.dirname(os.path.abspath(__file__))
-HOSTS = ["drive.google.com"]
+HOSTS = ["drive.google.com", "review.rakuten.co.jp", "item.rakuten.co.jp"]
 # The id in DownloadPatternFile names the project's pattern file.
 PATTERN_FILES = {"YOUR_FILE_ID": os.path.join(HERE, "..", "src", "pattern.dat")}
+
+with open(os.path.join(HERE, "sites.json"), encoding="utf-8") as f:
+    SITES = json.load(f)
+PAGE_SIZE = 3
+NOT_FOUND = (404, [], b"Not Found")
 
 
 def pattern_file(query):
     path = PATTERN_FILES.get(parse_qs(query).get("id", [""])[0])
     if path is None:
-        return 404, [], b"Not Found"
+        return NOT_FOUND
     with open(path, "rb") as f:
         return 200, [("Content-Type", "application/octet-stream")], f.read()
+
+
+def day(days):
+    return (date.today() - timedelta(days=days)).isoformat()
+
+
+def page(title, body, charset):
+    text = '<html><head><meta charset="%s"><title>%s</title></head><body>\n%s</body></html>\n' % (charset, title, body)
+    return 200, [("Content-Type", "text/html; charset=" + charset)], text.encode(charset)
+
+
+def rating(reviews):
+    return "%.2f" % (sum(r["rating"] for r in reviews) / len(reviews))
+
+
+def rakuten_reviewer(r):
+    out = '<div class="date">%s</div>\n<span class="stars" data-rating="%d">%s</span>\n' % (day(r["days"]), r["rating"], "★" * r["rating"])
+    if r["name"] is None:
+        return out + '<div class="reviewer"><span class="anon">購入者</span>さん</div>\n'
+    out += '<div class="reviewer"><a href="//review.rakuten.co.jp/profile/%s/">%s</a>さん</div>\n' % (r["profile"], r["name"])
+    out += 'レビュー <span class="reviewerCount">{:,}</span>件\n'.format(r["count"])
+    return out + '<div class="reviewerInfo">%s</div>\n' % " ".join(x for x in (r["age"], r["sex"]) if x)
+
+
+def rakuten_list(base, reviews, number):
+    """One page of reviews and the link to the next, if any."""
+    first = (number - 1) * PAGE_SIZE
+    body = "".join('<div class="review">\n%s<!--/review-->\n' % r for r in reviews[first:first + PAGE_SIZE])
+    if first + PAGE_SIZE < len(reviews):
+        body += '<a class="next" href="%s%d.1/%s">次の%d件</a>\n' % (base[0], number + 1, base[1], PAGE_SIZE)
+    return body
+
+
+def rakuten_shop(shop, number):
+    reviews = sorted(shop["reviews"], key=lambda r: r["days"])
+    items = {i["code"]: i for i in shop["items"]}
+    label = ' <span class="shop39Label">送料無料ライン</span>' if shop["label"] else ""
+    body = '<h1><a class="shopName" href="//www.rakuten.co.jp/%s/">%s%s</a></h1>\n' % (shop["code"], shop["name"], label)
+    body += '総合評価 <span class="rating">%s</span> レビュー件数 <span class="count">{:,}</span>件\n'.format(len(reviews)) % rating(reviews)
+    rows = []
+    for r in reviews:
+        item = items[r["item"]]
+        rows.append(rakuten_reviewer(r) + '<div class="text">%s</div>\n' % r["text"]
+                    + '<div class="item"><a href="//item.rakuten.co.jp/%s/%s/">%s</a>\n' % (shop["code"], item["code"], item["name"])
+                    + '<span class="itemRating">%d</span>\n<div class="itemText">%s</div>\n' % (r["itemRating"], r["itemText"])
+                    + '<a class="itemReview" href="//review.rakuten.co.jp/rd/2_%s_%s_0/">この商品のレビュー</a></div>\n' % (shop["id"], item["id"]))
+    body += rakuten_list(("//review.rakuten.co.jp/shop/4/%s/" % shop["id"], ""), rows, number)
+    return page(shop["name"] + "のレビュー", body, "EUC-JP")
+
+
+def rakuten_item(shop, item, number, newest):
+    """The standard order puts the best rated first; sort6 is newest first."""
+    reviews = sorted(item["reviews"], key=lambda r: r["days"] if newest else (-r["rating"], -r["days"]))
+    base = "//review.rakuten.co.jp/item/1/%s_%s/" % (shop["id"], item["id"])
+    body = '<h1><a class="itemName" href="//item.rakuten.co.jp/%s/%s/">%s</a></h1>\n' % (shop["code"], item["code"], item["name"])
+    body += '総合評価 <span class="rating">%s</span> レビュー件数 <span class="count">{:,}</span>件\n'.format(len(reviews)) % rating(reviews)
+    body += '<a class="sortNew" href="%s1.1/sort6/">新着順</a>\n' % base
+    rows = [rakuten_reviewer(r)
+            + '<span class="use">%s</span> <span class="user">%s</span> <span class="repeat">%s</span>\n' % (r["use"], r["user"], r["repeat"])
+            + '<div class="title">%s</div>\n<div class="text">%s</div>\n' % (r["title"], r["text"]) for r in reviews]
+    body += rakuten_list((base, "sort6/" if newest else ""), rows, number)
+    return page(item["name"] + "のレビュー", body, "EUC-JP")
+
+
+def rakuten(host, path):
+    for shop in SITES["rakuten"]:
+        for item in shop["items"]:
+            if host == "item.rakuten.co.jp" and path == "/%s/%s/" % (shop["code"], item["code"]):
+                body = '<h1>%s</h1>\n<a class="reviewLink" href="https://review.rakuten.co.jp/item/1/%s_%s/1.1/">レビューを見る</a>\n' % (item["name"], shop["id"], item["id"])
+                return page(item["name"], body, "EUC-JP")
+            if host != "review.rakuten.co.jp":
+                continue
+            if path == "/rd/2_%s_%s_0/" % (shop["id"], item["id"]):
+                return 302, [("Location", "https://review.rakuten.co.jp/item/1/%s_%s/1.1/" % (shop["id"], item["id"]))], b""
+            m = re.fullmatch(r"/item/1/%s_%s/(\d+)\.1/(sort6/)?" % (shop["id"], item["id"]), path)
+            if m:
+                return rakuten_item(shop, item, int(m.group(1)), m.group(2) is not None)
+        m = re.fullmatch(r"/shop/4/%s/(\d+)\.1/" % shop["id"], path)
+        if host == "review.rakuten.co.jp" and m:
+            return rakuten_shop(shop, int(m.group(1)))
+    return NOT_FOUND
 
 
 def route(host, target):
@@ -35,17 +125,18 @@ def route(host, target):
     parts = urlsplit(target)
     if host == "drive.google.com" and parts.path == "/uc":
         return pattern_file(parts.query)
-    return 404, [], b"Not Found"
+    if host in ("review.rakuten.co.jp", "item.rakuten.co.jp"):
+        return rakuten(host, parts.path)
+    return NOT_FOUND
 
 
 def make_context():
     cert, key = os.path.join(HERE, "cert.pem"), os.path.join(HERE, "key.pem")
-    if not os.path.exists(cert):
-        names = ",".join("DNS:" + h for h in HOSTS)
-        subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650",
-                        "-keyout", key, "-out", cert, "-subj", "/CN=RakuRev stand-in %d" % time.time(),
-                        "-addext", "subjectAltName=" + names,
-                        "-addext", "basicConstraints=critical,CA:TRUE"], check=True, capture_output=True)
+    names = ",".join("DNS:" + h for h in HOSTS)
+    subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650",
+                    "-keyout", key, "-out", cert, "-subj", "/CN=RakuRev stand-in %d" % time.time(),
+                    "-addext", "subjectAltName=" + names,
+                    "-addext", "basicConstraints=critical,CA:TRUE"], check=True, capture_output=True)
     context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
     context.load_cert_chain(cert, key)
     return context

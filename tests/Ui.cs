@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -30,18 +31,25 @@ static class Ui
         return home;
     }
 
-    public static MainForm Start()
+    /// <summary>
+    /// Starts MainForm; with proxy, turns on the option that reads pages through http_proxy.
+    /// </summary>
+    public static MainForm Start(bool proxy = false)
     {
         MainForm.myOptionData = new MainForm.OptionData();
         MainForm form = new MainForm();
         form.Show();
         Application.DoEvents();
+        if (proxy) Click(form, "ProxyToolStripMenuItem");
         return form;
     }
 
     public static T Get<T>(object owner, string name)
     {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        Type type = owner.GetType();
+        while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly) == null)
+            type = type.BaseType;
+        return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).GetValue(owner);
     }
 
     public static object Call(object owner, string name, params object[] args)
@@ -69,6 +77,56 @@ static class Ui
             act(form);
         };
         timer.Start();
+    }
+
+    /// <summary>
+    /// Answers the next message box and returns the list its text will be added to.
+    /// </summary>
+    public static List<string> Answer(DialogResult answer)
+    {
+        List<string> texts = new List<string>();
+        WhenShown(f => f.GetType().Name == "MessageBoxForm", f =>
+        {
+            texts.Add(Get<string>(f, "msgbox_text"));
+            f.DialogResult = answer;
+        });
+        return texts;
+    }
+
+    /// <summary>
+    /// Types url into the toolbar box and clicks レビュー取得, as a user does.
+    /// </summary>
+    public static void Fetch(MainForm form, string url)
+    {
+        Get<ToolStripComboBox>(form, "urlToolStripComboBox").Text = url;
+        Click(form, "getreviewToolStripButton");
+        Application.DoEvents();
+    }
+
+    /// <summary>
+    /// The grid's rows as text, and its column names first.
+    /// </summary>
+    public static List<string[]> Grid(MainForm form)
+    {
+        DataGridView grid = Get<DataGridView>(form, "dataGridView1");
+        List<string[]> rows = new List<string[]>();
+        rows.Add(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray());
+        foreach (DataGridViewRow row in grid.Rows)
+            rows.Add(row.Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()).ToArray());
+        return rows;
+    }
+
+    public static string Label(MainForm form, string name)
+    {
+        return Get<ToolStripItem>(form, name).Text;
+    }
+
+    /// <summary>
+    /// A date of the stand-in's data, kept there as days before today.
+    /// </summary>
+    public static string Day(int days, string format = "yyyy/MM/dd")
+    {
+        return DateTime.Today.AddDays(-days).ToString(format);
     }
 
     public static void WhenShown<T>(Action<T> act) where T : Form
