@@ -1043,7 +1043,7 @@ namespace RakuRev
             // pattern[14] and pattern[15] are used as plain text markers with IndexOf, not as
             // regular expressions. A marker found at index 0 counts as absent.
             if (odata.IndexOf(pattern[14]) > 0)
-                odata = odata.Substring(odata.IndexOf(pattern[14]), odata.Length - odata.IndexOf(pattern[15]));
+                odata = odata.Substring(odata.IndexOf(pattern[14]), odata.IndexOf(pattern[15]) - odata.IndexOf(pattern[14]));
 
             MatchCollection mc;
 

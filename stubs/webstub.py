@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for the outside web that the program reads: the pattern-file host
-(drive.google.com) and the review sites (review.rakuten.co.jp, item.rakuten.co.jp), whose
-pages it builds from sites.json, a review's date kept there as days before today. It is a small HTTP proxy on 127.0.0.1:
+(drive.google.com) and the review sites (review.rakuten.co.jp, item.rakuten.co.jp,
+www.amazon.co.jp, www.amazon.com), whose pages it builds from sites.json, a review's date
+kept there as days before today. It is a small HTTP proxy on 127.0.0.1:
 http requests come by absolute URI, https through CONNECT, where TLS ends with a
 self-signed certificate for the hosts below (made anew at each start with openssl as
 stubs/cert.pem, under a name of its own; trust it with cert-sync). Any other host
@@ -18,10 +19,10 @@ import sys
 import time
 from datetime import date, timedelta
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import parse_qs, urlsplit
+from urllib.parse import parse_qs, urlencode, urlsplit
 
 HERE = os.path.dirname(os.path.abspath(__file__))
-HOSTS = ["drive.google.com", "review.rakuten.co.jp", "item.rakuten.co.jp"]
+HOSTS = ["drive.google.com", "review.rakuten.co.jp", "item.rakuten.co.jp", "www.amazon.co.jp", "www.amazon.com"]
 # The id in DownloadPatternFile names the project's pattern file.
 PATTERN_FILES = {"YOUR_FILE_ID": os.path.join(HERE, "..", "src", "pattern.dat")}
 
@@ -48,8 +49,8 @@ def page(title, body, charset):
     return 200, [("Content-Type", "text/html; charset=" + charset)], text.encode(charset)
 
 
-def rating(reviews):
-    return "%.2f" % (sum(r["rating"] for r in reviews) / len(reviews))
+def rating(reviews, digits=2):
+    return "%.*f" % (digits, sum(r["rating"] for r in reviews) / len(reviews))
 
 
 def rakuten_reviewer(r):
@@ -120,6 +121,81 @@ def rakuten(host, path):
     return NOT_FOUND
 
 
+# The words of each Amazon site; the markup is the same on both.
+AMAZON_TEXT = {
+    "www.amazon.co.jp": {
+        "date": lambda d: "%d年%d月%d日に日本でレビュー済み" % (d.year, d.month, d.day),
+        "stars": "5つ星のうち{}", "total": "{:,}件のグローバル評価", "verified": "Amazonで購入",
+        "vine": "Vine先取りプログラムメンバーのカスタマーレビュー", "helpful": "{:,}人のお客様がこれが役に立ったと考えています",
+        "top": "トップレビュー", "next": "次のページ", "footer": "カスタマーサービス"},
+    "www.amazon.com": {
+        "date": lambda d: "Reviewed in the United States on %s %d, %d" % (d.strftime("%B"), d.day, d.year),
+        "stars": "{} out of 5 stars", "total": "{:,} global ratings", "verified": "Verified Purchase",
+        "vine": "Vine Customer Review of Free Product", "helpful": "{:,} people found this helpful",
+        "top": "Top reviews", "next": "Next page", "footer": "Customer Service"},
+}
+SEPARATOR = '<i class="a-icon-text-separator" role="img" aria-label="Text separator"></i>'
+
+
+def amazon_review(text, r):
+    out = '<div id="R%s" data-hook="review" class="a-section review">\n' % r["profile"]
+    out += '<a href="/gp/profile/%s/ref=cm_cr_arp_d_gw_btf" class="a-profile"><span class="a-profile-name">%s</span></a>\n' % (r["profile"], r["name"])
+    if r["badge"]:
+        out += '<span class="c7y-badge-text">%s</span>\n' % r["badge"]
+    out += '<i data-hook="review-star-rating"><span class="a-icon-alt">%s</span></i>\n' % text["stars"].format("%.1f" % r["rating"])
+    out += '<a data-hook="review-title" href="/gp/customer-reviews/R%s/"><span>%s</span></a>\n' % (r["profile"], r["title"])
+    out += '<span data-hook="review-date">%s</span>\n' % text["date"](date.today() - timedelta(days=r["days"]))
+    if r["variation"]:
+        out += '<a data-hook="format-strip" class="a-link-normal">%s</a>\n' % SEPARATOR.join(r["variation"])
+    if r["purchase"] == "verified":
+        out += '<span data-hook="avp-badge">%s</span>\n' % text["verified"]
+    if r["purchase"] == "vine":
+        out += '<span data-hook="vine-badge">%s</span>\n' % text["vine"]
+    out += '<span data-hook="review-body"><span>%s</span></span>\n' % r["text"]
+    if r["helpful"]:
+        out += '<span data-hook="helpful-vote-statement">%s</span>\n' % text["helpful"].format(r["helpful"])
+    return out + "</div><!--/review-->\n"
+
+
+def amazon_list(host, product, query):
+    """Most helpful first, or newest first with sortBy=recent; the list between two markers."""
+    text = AMAZON_TEXT[host]
+    params = {k: v[0] for k, v in parse_qs(query).items()}
+    number = int(params.get("pageNumber", "1"))
+    newest = params.get("sortBy") == "recent"
+    reviews = sorted(product["reviews"], key=lambda r: r["days"] if newest else -r["helpful"])
+    body = '<div id="cm_cr-product_info" data-asin="%s">\n' % product["asin"]
+    body += '<a data-hook="product-link" href="/%s/dp/%s/">%s</a>\n' % (product["slug"], product["asin"], product["name"])
+    body += '<span data-hook="rating-out-of-text">%s</span>\n' % text["stars"].format(rating(reviews, 1))
+    body += '<div data-hook="total-review-count">%s</div>\n</div>\n' % text["total"].format(len(reviews))
+    top = max(product["reviews"], key=lambda r: r["helpful"])
+    body += '<div id="cm_cr-top_reviews"><h3>%s</h3>\n%s</div>\n' % (text["top"], amazon_review(text, top))
+    body += '<div id="cm_cr-review_list">\n'
+    first = (number - 1) * PAGE_SIZE
+    body += "".join(amazon_review(text, r) for r in reviews[first:first + PAGE_SIZE])
+    if first + PAGE_SIZE < len(reviews):
+        params["pageNumber"] = str(number + 1)
+        link = "product-reviews/%s/ref=cm_cr_arp_d_paging_btm_next_%d?%s" % (product["asin"], number + 1, urlencode(params))
+        body += '<ul class="a-pagination"><li class="a-last"><a href="/%s">%s</a></li></ul>\n' % (link.replace("&", "&amp;"), text["next"])
+    body += '</div><div id="cm_cr-review_list_end"></div>\n<div id="navFooter">%s</div>\n' % text["footer"]
+    return page(product["name"], body, "UTF-8")
+
+
+def amazon(host, path, query):
+    for product in SITES["amazon"]:
+        if product["host"] != host:
+            continue
+        if path in ("/dp/%s/" % product["asin"], "/%s/dp/%s/" % (product["slug"], product["asin"])):
+            link = "/product-reviews/%s/ref=cm_cr_dp_d_show_all_btm?ie=UTF8&amp;reviewerType=all_reviews" % product["asin"]
+            if host == "www.amazon.com":
+                link = "https://www.amazon.com" + link
+            body = '<h1 id="title">%s</h1>\n<a data-hook="see-all-reviews-link-foot" class="a-link-emphasis" href="%s">%s</a>\n' % (product["name"], link, AMAZON_TEXT[host]["top"])
+            return page(product["name"], body, "UTF-8")
+        if path.startswith("/product-reviews/%s/" % product["asin"]):
+            return amazon_list(host, product, query)
+    return NOT_FOUND
+
+
 def route(host, target):
     """Answers one request as (status, headers, body)."""
     parts = urlsplit(target)
@@ -127,6 +203,8 @@ def route(host, target):
         return pattern_file(parts.query)
     if host in ("review.rakuten.co.jp", "item.rakuten.co.jp"):
         return rakuten(host, parts.path)
+    if host in ("www.amazon.co.jp", "www.amazon.com"):
+        return amazon(host, parts.path, parts.query)
     return NOT_FOUND
 
 
