@@ -115,7 +115,7 @@ public class RakutenTests
                 escape.Interval = 1;
                 escape.Tick += (s, e) =>
                 {
-                    if (button.Enabled) return;
+                    if (button.Enabled || Ui.Get<System.Data.DataTable>(form, "dt").Rows.Count == 0) return;
                     escape.Dispose();
                     Ui.Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.Escape));
                 };
