@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using RakuRev;
 using Xunit;
 
-public class StartTests
+public class MainFormTests
 {
     [Fact]
     public void StartDownloadsAndReadsThePatternFile()
