@@ -41,7 +41,7 @@ def pattern_file(query):
 
 
 def day(days):
-    return (date.today() - timedelta(days=days)).isoformat()
+    return date.today() - timedelta(days=days)
 
 
 def page(title, body, charset):
@@ -54,12 +54,16 @@ def rating(reviews, digits=2):
 
 
 def rakuten_reviewer(r):
-    out = '<div class="date">%s</div>\n<span class="stars" data-rating="%d">%s</span>\n' % (day(r["days"]), r["rating"], "★" * r["rating"])
+    out = '<div class="date">%s</div>\n<span class="stars" data-rating="%d">%s</span>\n' % (day(r["days"]).isoformat(), r["rating"], "★" * r["rating"])
     if r["name"] is None:
         return out + '<div class="reviewer"><span class="anon">購入者</span>さん</div>\n'
     out += '<div class="reviewer"><a href="//review.rakuten.co.jp/profile/%s/">%s</a>さん</div>\n' % (r["profile"], r["name"])
     out += 'レビュー <span class="reviewerCount">{:,}</span>件\n'.format(r["count"])
     return out + '<div class="reviewerInfo">%s</div>\n' % " ".join(x for x in (r["age"], r["sex"]) if x)
+
+
+def rakuten_summary(reviews):
+    return '総合評価 <span class="rating">%s</span> レビュー件数 <span class="count">{:,}</span>件\n'.format(len(reviews)) % rating(reviews)
 
 
 def rakuten_list(base, reviews, number):
@@ -76,7 +80,7 @@ def rakuten_shop(shop, number):
     items = {i["code"]: i for i in shop["items"]}
     label = ' <span class="shop39Label">送料無料ライン</span>' if shop["label"] else ""
     body = '<h1><a class="shopName" href="//www.rakuten.co.jp/%s/">%s%s</a></h1>\n' % (shop["code"], shop["name"], label)
-    body += '総合評価 <span class="rating">%s</span> レビュー件数 <span class="count">{:,}</span>件\n'.format(len(reviews)) % rating(reviews)
+    body += rakuten_summary(reviews)
     rows = []
     for r in reviews:
         item = items[r["item"]]
@@ -93,7 +97,7 @@ def rakuten_item(shop, item, number, newest):
     reviews = sorted(item["reviews"], key=lambda r: r["days"] if newest else (-r["rating"], -r["days"]))
     base = "//review.rakuten.co.jp/item/1/%s_%s/" % (shop["id"], item["id"])
     body = '<h1><a class="itemName" href="//item.rakuten.co.jp/%s/%s/">%s</a></h1>\n' % (shop["code"], item["code"], item["name"])
-    body += '総合評価 <span class="rating">%s</span> レビュー件数 <span class="count">{:,}</span>件\n'.format(len(reviews)) % rating(reviews)
+    body += rakuten_summary(reviews)
     body += '<a class="sortNew" href="%s1.1/sort6/">新着順</a>\n' % base
     rows = [rakuten_reviewer(r)
             + '<span class="use">%s</span> <span class="user">%s</span> <span class="repeat">%s</span>\n' % (r["use"], r["user"], r["repeat"])
@@ -105,13 +109,14 @@ def rakuten_item(shop, item, number, newest):
 def rakuten(host, path):
     for shop in SITES["rakuten"]:
         for item in shop["items"]:
+            reviews = "https://review.rakuten.co.jp/item/1/%s_%s/1.1/" % (shop["id"], item["id"])
             if host == "item.rakuten.co.jp" and path == "/%s/%s/" % (shop["code"], item["code"]):
-                body = '<h1>%s</h1>\n<a class="reviewLink" href="https://review.rakuten.co.jp/item/1/%s_%s/1.1/">レビューを見る</a>\n' % (item["name"], shop["id"], item["id"])
+                body = '<h1>%s</h1>\n<a class="reviewLink" href="%s">レビューを見る</a>\n' % (item["name"], reviews)
                 return page(item["name"], body, "EUC-JP")
             if host != "review.rakuten.co.jp":
                 continue
             if path == "/rd/2_%s_%s_0/" % (shop["id"], item["id"]):
-                return 302, [("Location", "https://review.rakuten.co.jp/item/1/%s_%s/1.1/" % (shop["id"], item["id"]))], b""
+                return 302, [("Location", reviews)], b""
             m = re.fullmatch(r"/item/1/%s_%s/(\d+)\.1/(sort6/)?" % (shop["id"], item["id"]), path)
             if m:
                 return rakuten_item(shop, item, int(m.group(1)), m.group(2) is not None)
@@ -144,7 +149,7 @@ def amazon_review(text, r):
         out += '<span class="c7y-badge-text">%s</span>\n' % r["badge"]
     out += '<i data-hook="review-star-rating"><span class="a-icon-alt">%s</span></i>\n' % text["stars"].format("%.1f" % r["rating"])
     out += '<a data-hook="review-title" href="/gp/customer-reviews/R%s/"><span>%s</span></a>\n' % (r["profile"], r["title"])
-    out += '<span data-hook="review-date">%s</span>\n' % text["date"](date.today() - timedelta(days=r["days"]))
+    out += '<span data-hook="review-date">%s</span>\n' % text["date"](day(r["days"]))
     if r["variation"]:
         out += '<a data-hook="format-strip" class="a-link-normal">%s</a>\n' % SEPARATOR.join(r["variation"])
     if r["purchase"] == "verified":
@@ -227,7 +232,7 @@ class Handler(BaseHTTPRequestHandler):
     def do_CONNECT(self):
         host = self.path.split(":")[0]
         if host not in HOSTS:
-            self.answer(404, [], b"Not Found")
+            self.answer(*NOT_FOUND)
             return
         self.send_response(200, "Connection established")
         self.end_headers()

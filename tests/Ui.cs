@@ -46,10 +46,10 @@ static class Ui
 
     public static T Get<T>(object owner, string name)
     {
-        Type type = owner.GetType();
-        while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly) == null)
-            type = type.BaseType;
-        return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).GetValue(owner);
+        FieldInfo field = null;
+        for (Type type = owner.GetType(); field == null; type = type.BaseType)
+            field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+        return (T)field.GetValue(owner);
     }
 
     public static object Call(object owner, string name, params object[] args)
