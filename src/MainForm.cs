@@ -391,7 +391,9 @@ namespace RakuRev
                 {
                     dataGridView1.Rows[ii].HeaderCell.Value = ((ii + 1)).ToString();
                 }
-                dataGridView1.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
+                // Mono's grid throws when it sizes the headers of no rows.
+                if (dataGridView1.Rows.Count > 0)
+                    dataGridView1.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
                 // Records the URL after any rewriting, so the history holds the resolved review
                 // page rather than the typed product URL.
                 saveUrlCareer(url);

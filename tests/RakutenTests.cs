@@ -81,6 +81,15 @@ public class RakutenTests
             Assert.Equal("レビュー総数：5件", Ui.Label(form, "ReviewTotalToolStripLabel"));
             Ui.Fetch(form, Shop);
             Assert.Equal(new[] { Ui.Day(2), Ui.Day(3), Ui.Day(5) }, Ui.Grid(form).Skip(1).Select(r => r[0]));
+            // A range with no reviews in it says so, and the next fetch still fills the grid.
+            MainForm.myOptionData.StartDate = MainForm.myOptionData.EndDate = new DateTime(2020, 12, 13);
+            List<string> shown = Ui.Answer(DialogResult.OK);
+            Ui.Fetch(form, Shop);
+            Assert.Equal(new[] { "取得件数が0件でした。" }, shown);
+            Assert.Single(Ui.Grid(form));
+            MainForm.myOptionData.StartDate = MainForm.myOptionData.EndDate = new DateTime();
+            Ui.Fetch(form, Shop);
+            Assert.Equal(8, Ui.Grid(form).Count);
         }
     }
 
