@@ -83,9 +83,8 @@ namespace RakuRev
             if (File.Exists(xmlFileName))
             {
                 XmlSerializer ser = new XmlSerializer(typeof(OptionData));
-                FileStream fs = new FileStream(xmlFileName, FileMode.Open);
-                myOptionData = (OptionData)ser.Deserialize(fs);
-                fs.Close();
+                using (FileStream fs = new FileStream(xmlFileName, FileMode.Open))
+                    myOptionData = (OptionData)ser.Deserialize(fs);
             }
             else
             {
@@ -347,32 +346,41 @@ namespace RakuRev
             ReviewCount = 0;
             executionFlg = true;
 
-            if (url.Contains("review.rakuten.co.jp/shop/"))
+            try
             {
-                rtn = GetShopReview(url);
+                if (url.Contains("review.rakuten.co.jp/shop/"))
+                {
+                    rtn = GetShopReview(url);
+                }
+                else if (url.Contains("review.rakuten.co.jp/item/") || url.Contains("review.rakuten.co.jp/rd/") || url.Contains("item.rakuten.co.jp/"))
+                {
+                    if (url.Contains("item.rakuten.co.jp/"))
+                        url = GetItemReviewURL(url);
+                    rtn = GetItemReview(url);
+                }
+                else if (url.Contains("www.amazon.co.jp"))
+                {
+                    if (!url.Contains("/product-reviews/"))
+                        url = GetItemReviewURL(url);
+                    rtn = GetAmazonItemReview(url, patternAmazonItem);
+                }
+                else if (url.Contains("www.amazon.com"))
+                {
+                    if (!url.Contains("/product-reviews/"))
+                        url = GetItemReviewURL(url);
+                    rtn = GetAmazonItemReview(url, patternAmazoncomItem);
+                }
+                else
+                {
+                    MessageBox.Show("楽天市場、Amazonのレビューページではありません。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    executionFlg = false;
+                    rtn = false;
+                }
             }
-            else if (url.Contains("review.rakuten.co.jp/item/") || url.Contains("review.rakuten.co.jp/rd/") || url.Contains("item.rakuten.co.jp/"))
+            catch (Exception err)
             {
-                if (url.Contains("item.rakuten.co.jp/"))
-                    url = GetItemReviewURL(url);
-                rtn = GetItemReview(url);
-            }
-            else if (url.Contains("www.amazon.co.jp"))
-            {
-                if (!url.Contains("/product-reviews/"))
-                    url = GetItemReviewURL(url);
-                rtn = GetAmazonItemReview(url, patternAmazonItem);
-            }
-            else if (url.Contains("www.amazon.com"))
-            {
-                if (!url.Contains("/product-reviews/"))
-                    url = GetItemReviewURL(url);
-                rtn = GetAmazonItemReview(url, patternAmazoncomItem);
-            }
-            else
-            {
-                MessageBox.Show("楽天市場、Amazonのレビューページではありません。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                executionFlg = false;
+                // A failed download or parse ends the fetch with its message.
+                ShowErrMsgBox(err.Message);
                 rtn = false;
             }
 
@@ -604,7 +612,7 @@ namespace RakuRev
                         dr[ii] = m.Groups["name"].Value;
                         ii++;
                         dr[ii] = m.Groups["url"].Value;
-                        if (dr[ii].ToString().Substring(0, 2) == "//")
+                        if (dr[ii].ToString().StartsWith("//"))
                             dr[ii] = "http:" + dr[ii].ToString();
                     }
                     ii++;
@@ -783,6 +791,11 @@ namespace RakuRev
 
                 //商品名・商品URLの取得
                 m = Regex.Match(odata, patternRakutenItem[2]);
+                if (!m.Success)
+                {
+                    ShowErrMsgBox("商品名、商品URLの取得に失敗しました");
+                    return false;
+                }
                 // ContentUrl is set once per fetch and reused for the first three columns of every
                 // row.
                 ContentUrl = m.Groups["itemurl"].Value;
@@ -860,7 +873,7 @@ namespace RakuRev
                         dr[ii] = m.Groups["name"].Value;
                         ii++;
                         dr[ii] = m.Groups["url"].Value;
-                        if (dr[ii].ToString().Substring(0, 2) == "//")
+                        if (dr[ii].ToString().StartsWith("//"))
                             dr[ii] = "http:" + dr[ii].ToString();
                     }
                     ii++;
@@ -1458,7 +1471,7 @@ namespace RakuRev
         private void CopyToolStripContextMenuItem_Click(object sender, EventArgs e)
         {
             string strdata;
-            strdata = dataGridView1.GetClipboardContent().GetText();
+            strdata = dataGridView1.GetClipboardContent()?.GetText() ?? "";
             // Clipboard.SetText rejects an empty string, so the clipboard is cleared instead.
             if (strdata == "")
                 Clipboard.Clear();
@@ -1469,7 +1482,7 @@ namespace RakuRev
         private void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string strdata;
-            strdata = dataGridView1.GetClipboardContent().GetText();
+            strdata = dataGridView1.GetClipboardContent()?.GetText() ?? "";
             if (strdata == "")
                 Clipboard.Clear();
             else
@@ -1497,6 +1510,7 @@ namespace RakuRev
 
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
+            if (urlToolStripComboBox.Text == "" || urlToolStripComboBox.Text == DEF_TOOLBAR_URLMESSAGE) return;
             System.Diagnostics.Process.Start(urlToolStripComboBox.Text);
         }
 

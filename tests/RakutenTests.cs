@@ -35,6 +35,18 @@ public class RakutenTests
             Assert.Equal("レビュー総数：7件", Ui.Label(form, "ReviewTotalToolStripLabel"));
             Assert.Equal("レビュー取得数：7件", Ui.Label(form, "countToolStripStatusLabel"));
             Assert.Equal(Shop, MainForm.myOptionData.UrlCareer[0]);
+
+            // A reviewer with no profile link keeps the row, with no URL.
+            Ui.Get<List<string>>(form, "patternRakutenShop")[7] = "(?!)";
+            Ui.Fetch(form, Shop);
+            Assert.Equal(new[] { "", "1234" }, Ui.Grid(form)[1].Skip(3).Take(2));
+            // A page that fails to load shows its error, and the button works again.
+            List<string> shown = Ui.Answer(DialogResult.OK);
+            Ui.Fetch(form, "https://review.rakuten.co.jp/shop/4/999999/1.1/");
+            Assert.Contains("404", shown.Single());
+            Assert.True(Ui.Get<ToolStripItem>(form, "getreviewToolStripButton").Enabled);
+            Ui.Fetch(form, Shop);
+            Assert.Equal(8, Ui.Grid(form).Count);
         }
     }
 
@@ -64,6 +76,17 @@ public class RakutenTests
             Ui.Fetch(form, "https://review.rakuten.co.jp/rd/2_201001_10000001_0/");
             Assert.Equal(6, Ui.Grid(form).Count);
             Assert.Equal(SenchaName, Ui.Label(form, "ContentNameToolStripLabel"));
+
+            // A reviewer with no profile link keeps the row, with no URL.
+            List<string> patterns = Ui.Get<List<string>>(form, "patternRakutenItem");
+            patterns[8] = "(?!)";
+            Ui.Fetch(form, Sencha);
+            Assert.Equal(new[] { "", "1234" }, Ui.Grid(form)[2].Skip(6).Take(2));
+            // A first page without the item's name and link stops with a message.
+            patterns[2] = "(?!)";
+            List<string> shown = Ui.Answer(DialogResult.OK);
+            Ui.Fetch(form, Sencha);
+            Assert.Equal(new[] { "商品名、商品URLの取得に失敗しました" }, shown);
         }
     }
 
@@ -197,6 +220,9 @@ public class RakutenTests
             Assert.Equal(8, lines.Length);
             Assert.Equal(string.Join("\t", grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.Name)), lines[0]);
             Assert.Contains("\tはなこ\t", lines[1]);
+            // Copy All leaves nothing selected, so a copy then empties the clipboard.
+            Ui.Click(form, "copyToolStripMenuItem");
+            Assert.Equal("", Clipboard.GetText());
 
             string file = Path.Combine(home, "reviews");
             List<string> saved = null;
