@@ -468,7 +468,6 @@ namespace RakuRev
             wc.Headers.Add("user-agent", useragent);
 
             Match m;
-            string zenTorime;
             string odata = wc.DownloadString(shopurl);
             odata = odata.Replace("\r", "").Replace("\n", "").Replace("<br />", "");
 
@@ -607,7 +606,6 @@ namespace RakuRev
                     else
                     {
                         //プロフィールURL
-                        m = null;
                         m = Regex.Match(str, patternRakutenShop[7]);
                         dr[ii] = m.Groups["name"].Value;
                         ii++;
