@@ -397,7 +397,7 @@ namespace RakuRev
                 // Row headers are numbered from 1, and the numbering is redone after sorting.
                 for (int ii = 0; ii < dataGridView1.Rows.Count; ii++)
                 {
-                    dataGridView1.Rows[ii].HeaderCell.Value = ((ii + 1)).ToString();
+                    dataGridView1.Rows[ii].HeaderCell.Value = (ii + 1).ToString();
                 }
                 // Mono's grid throws when it sizes the headers of no rows.
                 if (dataGridView1.Rows.Count > 0)
@@ -1407,7 +1407,7 @@ namespace RakuRev
         {
             for (int ii = 0; ii < dataGridView1.Rows.Count; ii++)
             {
-                dataGridView1.Rows[ii].HeaderCell.Value = ((ii + 1)).ToString();
+                dataGridView1.Rows[ii].HeaderCell.Value = (ii + 1).ToString();
             }
         }
 
