@@ -538,8 +538,8 @@ namespace RakuRev
                 {
                     // The rating is truncated for the stars: "4.56" gives 4, shown as
                     // "★★★★☆(4.56)". The number is parsed in the current culture.
-                    int iro = (int)double.Parse(m.Groups["eval_total"].Value);
-                    EvalTotalToolStripLabel.Text = "総合評価：" + new string('★', iro) + new string('☆', 5 - iro) + "(" + m.Groups["eval_total"].Value + ")";
+                    int stars = (int)double.Parse(m.Groups["eval_total"].Value);
+                    EvalTotalToolStripLabel.Text = "総合評価：" + new string('★', stars) + new string('☆', 5 - stars) + "(" + m.Groups["eval_total"].Value + ")";
                 }
                 else
                 {
@@ -806,8 +806,8 @@ namespace RakuRev
                 m = Regex.Match(odata, patternRakutenItem[3]);
                 if (m.Success)
                 {
-                    int iro = (int)double.Parse(m.Groups["eval_total"].Value);
-                    EvalTotalToolStripLabel.Text = "総合評価：" + new string('★', iro) + new string('☆', 5 - iro) + "(" + m.Groups["eval_total"].Value + ")";
+                    int stars = (int)double.Parse(m.Groups["eval_total"].Value);
+                    EvalTotalToolStripLabel.Text = "総合評価：" + new string('★', stars) + new string('☆', 5 - stars) + "(" + m.Groups["eval_total"].Value + ")";
                 }
                 else
                     EvalTotalToolStripLabel.Text = "総合評価：条件に満たないため、評価は表示できません。";
@@ -1040,8 +1040,8 @@ namespace RakuRev
                 m = Regex.Match(odata, pattern[2]);
                 if (m.Success)
                 {
-                    int iro = (int)double.Parse(m.Groups["eval_total"].Value);
-                    EvalTotalToolStripLabel.Text = "総合評価：" + new string('★', iro) + new string('☆', 5 - iro) + "(" + m.Groups["eval_total"].Value + ")";
+                    int stars = (int)double.Parse(m.Groups["eval_total"].Value);
+                    EvalTotalToolStripLabel.Text = "総合評価：" + new string('★', stars) + new string('☆', 5 - stars) + "(" + m.Groups["eval_total"].Value + ")";
                     // The total is parsed only together with the overall rating. If pattern[2]
                     // fails, allReviewCount stays zero and this block runs again on the next page.
                     allReviewCount = int.Parse(m.Groups["allrows"].Value.Replace(",", ""));
@@ -1233,9 +1233,9 @@ namespace RakuRev
             CsvExport csvex = new CsvExport();
             csvex.CreateCsvFromDataTable(dt, sfile, ",");
             Cursor.Current = CursorOld;
-            DialogResult drebu = MessageBox.Show(this, "CSVの保存が完了しました。\r\n保存したファイルを開きますか？",
+            DialogResult ret = MessageBox.Show(this, "CSVの保存が完了しました。\r\n保存したファイルを開きますか？",
             this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
-            if (drebu == DialogResult.Yes)
+            if (ret == DialogResult.Yes)
             {
                 // The quoted path is opened with the application associated with its extension.
                 System.Diagnostics.Process.Start("\"" + sfile + "\"");
